@@ -1,0 +1,4 @@
+namespace Sims1WidescreenPatcher.Core.Models
+{
+    public record Resolution(int Width, int Height);
+}
